@@ -273,9 +273,9 @@ namespace UserModule_VERTIGE_PRESETS_TRANSITION_V1_00
                                     __context__.SourceCodeLine = 170;
                                     DATA2 = (ushort) ( Functions.Atoi( STRING_TO_PARSE ) ) ; 
                                     __context__.SourceCodeLine = 171;
-                                    // This updates the same take-status output as the branch above
-                                    // but does not recompute TRANSITION_SCREEN_TAKE_FB.
-                                    TRANSITION_SCREEN_TAKE_STATUS [ DATA1] . Value = (ushort) ( DATA2 ) ; 
+                                    // The filter state has its own output and leaves the take
+                                    // status and TRANSITION_SCREEN_TAKE_FB alone.
+                                    TRANSITION_SCREEN_FILTER [ DATA1] . Value = (ushort) ( DATA2 ) ; 
                                     } 
                                 
                                 else 
@@ -660,10 +660,9 @@ private object LOAD_PRESET_TO_MAIN_OnChange_5 ( Object __EventInfo__ )
                 if ( Functions.TestForTrue  ( ( Functions.BoolToInt (Functions.TestForTrue ( Functions.BoolToInt( LOAD_PRESET_TO_MAIN  .UshortValue > 0 ) ) && Functions.TestForTrue ( Functions.BoolToInt( LOAD_PRESET_TO_MAIN  .UshortValue < 101 ) )) )) ) 
                     { 
                     __context__.SourceCodeLine = 305;
-                    // LAST_ASKED_PRESET comes from the signal's array index, not from the analog
-                    // value. That index is what picks the used-state entry and the preset number
-                    // in the command.
-                    LAST_ASKED_PRESET = (ushort) ( Functions.GetLastModifiedArrayIndex( __SignalEventArg__ ) ) ; 
+                    // LAST_ASKED_PRESET is the analog value itself. It picks the used-state entry
+                    // and the preset number in the command.
+                    LAST_ASKED_PRESET = (ushort) ( LOAD_PRESET_TO_MAIN  .UshortValue ) ; 
                     __context__.SourceCodeLine = 306;
                     if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( PRESET_USED_STATUS[ LAST_ASKED_PRESET ] .Value == 1 ))  ) ) 
                         {
@@ -718,7 +717,7 @@ private object LOAD_PRESET_TO_PREVIEW_OnChange_6 ( Object __EventInfo__ )
                 if ( Functions.TestForTrue  ( ( Functions.BoolToInt (Functions.TestForTrue ( Functions.BoolToInt( LOAD_PRESET_TO_PREVIEW  .UshortValue > 0 ) ) && Functions.TestForTrue ( Functions.BoolToInt( LOAD_PRESET_TO_PREVIEW  .UshortValue < 101 ) )) )) ) 
                     { 
                     __context__.SourceCodeLine = 324;
-                    LAST_ASKED_PRESET = (ushort) ( Functions.GetLastModifiedArrayIndex( __SignalEventArg__ ) ) ; 
+                    LAST_ASKED_PRESET = (ushort) ( LOAD_PRESET_TO_PREVIEW  .UshortValue ) ; 
                     __context__.SourceCodeLine = 325;
                     if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( PRESET_USED_STATUS[ LAST_ASKED_PRESET ] .Value == 1 ))  ) ) 
                         {

@@ -2,7 +2,6 @@ using System;
 using Crestron.Logos.SplusLibrary;
 using Crestron.Logos.SplusObjects;
 using Crestron.SimplSharp;
-using Crestron.SimplSharp.CrestronIO;
 namespace UserModule_VERTIGE_WORKSPACE_V1_00
 {
     /// <summary>
@@ -379,12 +378,12 @@ private void TRAITE_RX (  SplusExecutionContext __context__ )
                             __context__.SourceCodeLine = 175;
                             TRASH  .UpdateValue ( Functions.Remove ( "WKcit" , STRING_TO_PARSE )  ) ; 
                             __context__.SourceCodeLine = 176;
-                            // The High and Low feedbacks are taken from the numeric value of the
-                            // reply. The text feedback below is the reply string with only CR LF
-                            // removed.
-                            SHOW_CURRENT_ITERATION_HIGH_FB  .Value = (ushort) ( Functions.High( (ushort) ( Functions.Atol( STRING_TO_PARSE ) ) ) ) ; 
+                            // The High and Low feedbacks are the two 16-bit words of the 32-bit
+                            // value of the reply, as HIGH * 65536 + LOW. The text feedback below is
+                            // the reply string with only CR LF removed.
+                            SHOW_CURRENT_ITERATION_HIGH_FB  .Value = (ushort) ( Functions.HighWord( (uint) ( Functions.Atol( STRING_TO_PARSE ) ) ) ) ; 
                             __context__.SourceCodeLine = 177;
-                            SHOW_CURRENT_ITERATION_LOW_FB  .Value = (ushort) ( Functions.Low( (ushort) ( Functions.Atol( STRING_TO_PARSE ) ) ) ) ; 
+                            SHOW_CURRENT_ITERATION_LOW_FB  .Value = (ushort) ( Functions.LowWord( (uint) ( Functions.Atol( STRING_TO_PARSE ) ) ) ) ; 
                             __context__.SourceCodeLine = 178;
                             // The server reports "no current iteration" as the exact reply "0" +
                             // CR LF. That case is stored as an empty string, because both timeout
@@ -454,9 +453,9 @@ private void TRAITE_RX (  SplusExecutionContext __context__ )
                                         __context__.SourceCodeLine = 206;
                                         // The requested-iteration reply is parsed like the current
                                         // one, except that "0" is not special-cased here.
-                                        SHOW_ASKED_ITERATION_HIGH_FB  .Value = (ushort) ( Functions.High( (ushort) ( Functions.Atol( STRING_TO_PARSE ) ) ) ) ; 
+                                        SHOW_ASKED_ITERATION_HIGH_FB  .Value = (ushort) ( Functions.HighWord( (uint) ( Functions.Atol( STRING_TO_PARSE ) ) ) ) ; 
                                         __context__.SourceCodeLine = 207;
-                                        SHOW_ASKED_ITERATION_LOW_FB  .Value = (ushort) ( Functions.Low( (ushort) ( Functions.Atol( STRING_TO_PARSE ) ) ) ) ; 
+                                        SHOW_ASKED_ITERATION_LOW_FB  .Value = (ushort) ( Functions.LowWord( (uint) ( Functions.Atol( STRING_TO_PARSE ) ) ) ) ; 
                                         __context__.SourceCodeLine = 208;
                                         unchecked { SHOW_ASKED_ITERATION_FB  .UpdateValue ( Functions.Remove ( (int)( Functions.Length( STRING_TO_PARSE ) - 2 ), STRING_TO_PARSE )  ) ; }
                                         } 
