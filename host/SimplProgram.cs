@@ -31,7 +31,7 @@ namespace VertigeHost
             Start( "presets", new UserModule_VERTIGE_PRESETS_TRANSITION_V1_00.UserModuleClass_VERTIGE_PRESETS_TRANSITION_V1_00( "presets", "3", CrestronStringEncoding.eEncodingASCII ) );
             Start( "sequence", new UserModule_VERTIGE_SEQUENCE_V1_00.UserModuleClass_VERTIGE_SEQUENCE_V1_00( "sequence", "4", CrestronStringEncoding.eEncodingASCII ) );
             Start( "workspace", new UserModule_VERTIGE_WORKSPACE_V1_00.UserModuleClass_VERTIGE_WORKSPACE_V1_00( "workspace", "5", CrestronStringEncoding.eEncodingASCII ) );
-            Closed = Task.Run( Receive );
+            Closed = Task.Factory.StartNew( Receive, TaskCreationOptions.LongRunning );
         }
 
         void Start( string module, SplusObject instance )

@@ -52,9 +52,9 @@ namespace Crestron.Logos.SplusObjects
     }
 
     /// <summary>
-    /// Base of a module. Input events run on threads of their own, one handler of a module at a time
-    /// and in the order the events came; a handler gives up its turn while it waits (Delay), as on
-    /// the processor.
+    /// Base of a module. Each input event runs its handlers on threads of their own, so the caller
+    /// returns at once; one handler of a module runs at a time, in the order the events came, and a
+    /// handler gives up its turn while it waits (Delay).
     /// </summary>
     public abstract class SplusObject
     {
@@ -99,13 +99,16 @@ namespace Crestron.Logos.SplusObjects
             finally { running = null; EndTurn(); }
         }
 
+        /// <summary>Queues the handler for its turn, on a thread of its own.</summary>
+        void Spawn( Action handler )
+        {
+            long ticket = Ticket();
+            new Thread( () => Run( ticket, handler ) ).Start();
+        }
+
         internal void Fire( List<InputChangeHandlerWrapper> handlers, SignalEventArgs args )
         {
-            foreach ( var wrapper in handlers.ToArray() )
-            {
-                long ticket = Ticket();
-                new Thread( () => Run( ticket, () => wrapper.Handler( args ) ) ).Start();
-            }
+            foreach ( var wrapper in handlers.ToArray() ) Spawn( () => wrapper.Handler( args ) );
         }
 
         /// <summary>Sleeps; inside a handler the module's turn goes to the next event meanwhile.</summary>
@@ -138,7 +141,7 @@ namespace Crestron.Logos.SplusObjects
                 CancelWait( name );
                 var wait = new Wait( this, name );
                 waits[name] = wait;
-                wait.Timer = new Timer( _ => Run( Ticket(), () => { if ( IsPending( name, wait ) ) callback( wait ); } ), null, hundredths * 10, Timeout.Infinite );
+                wait.Timer = new Timer( _ => Spawn( () => { if ( IsPending( name, wait ) ) callback( wait ); } ), null, hundredths * 10, Timeout.Infinite );
             }
         }
 

@@ -28,13 +28,13 @@ sealed class Rig : IDisposable
         var accepted = listener.AcceptTcpClientAsync();
         program = new SimplProgram( "127.0.0.1", ( (IPEndPoint)listener.LocalEndpoint ).Port, line => { lock ( lines ) lines.Add( line ); } );
         device = accepted.Result.GetStream();
-        Task.Run( () =>
+        Task.Factory.StartNew( () =>
         {
             var buffer = new byte[4096];
             int count;
             while ( ( count = device.Read( buffer, 0, buffer.Length ) ) > 0 )
                 lock ( received ) received.Append( Encoding.Latin1.GetString( buffer, 0, count ) );
-        } );
+        }, TaskCreationOptions.LongRunning );
     }
 
     public void Do( params string[] typed ) { foreach ( var line in typed ) program.Execute( line ); }

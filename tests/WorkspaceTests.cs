@@ -42,8 +42,10 @@ public class WorkspaceTests
         rig.Do( "workspace SHOW_ASKED_ITERATION_HIGH 1", "workspace SHOW_ASKED_ITERATION_LOW 5", "workspace SHOW_LOAD_PB" );
         rig.Expect( "workspace SHOW_ASKED_ITERATION_HIGH_FB 1", "workspace SHOW_ASKED_ITERATION_LOW_FB 5" );
         rig.Sent( "65541WKpit\n1WKtlo\n" );
-        rig.Do( "workspace SHOW_ASKED_ITERATION_HIGH 0", "workspace SHOW_ASKED_ITERATION_LOW 0" );
-        rig.Expect( "workspace SHOW_ASKED_ITERATION_HIGH_FB 0", "workspace MESSAGE_TXT \"Invalid iteration parameter\"" );
+        rig.Do( "workspace SHOW_ASKED_ITERATION_HIGH 0" );
+        rig.Expect( "workspace SHOW_ASKED_ITERATION_HIGH_FB 0" );
+        rig.Do( "workspace SHOW_ASKED_ITERATION_LOW 0" );
+        rig.Expect( "workspace MESSAGE_TXT \"Invalid iteration parameter\"" );
     }
 
     [Fact]
