@@ -10,7 +10,7 @@ namespace Crestron.Logos.SplusObjects
     /// <summary>Text of at most a given number of characters.</summary>
     public class CrestronString
     {
-        readonly int capacity;
+        protected readonly int capacity;
         protected string text = "";
 
         public CrestronString( CrestronStringEncoding encoding, int capacity, SplusObject owner ) { this.capacity = capacity; }
@@ -105,9 +105,7 @@ namespace Crestron.Logos.SplusObjects
     /// <summary>Received text gathers here until the module removes it; the oldest goes past the capacity.</summary>
     public class BufferInput : StringInput
     {
-        readonly int capacity;
-
-        public BufferInput( uint join, int capacity, SplusObject owner ) : base( join, capacity, owner ) { this.capacity = capacity; }
+        public BufferInput( uint join, int capacity, SplusObject owner ) : base( join, capacity, owner ) {}
 
         public void Append( string received )
         {
