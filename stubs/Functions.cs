@@ -9,7 +9,14 @@ namespace Crestron.Logos.SplusLibrary
     public static class Functions
     {
         /// <summary>Removes from source everything up to and including the delimiter and returns it; "" when it is absent.</summary>
-        public static string Remove( string delimiter, CrestronString source, int start = 1 ) { return source.TakeThrough( delimiter, start ); }
+        public static string Remove( string delimiter, CrestronString source, int start = 1 )
+        {
+            lock ( source )
+            {
+                int at = Find( delimiter, source, start );
+                return at == 0 ? "" : source.Take( at - 1 + delimiter.Length );
+            }
+        }
 
         /// <summary>Removes the first count characters of source and returns them.</summary>
         public static string Remove( int count, CrestronString source ) { return source.Take( count ); }

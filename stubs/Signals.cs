@@ -32,16 +32,6 @@ namespace Crestron.Logos.SplusObjects
             }
         }
 
-        /// <summary>Takes the text up to and including the delimiter, found from a 1-based start; "" when it is absent.</summary>
-        internal string TakeThrough( string delimiter, int start )
-        {
-            lock ( this )
-            {
-                int at = text.IndexOf( delimiter, Math.Min( Math.Max( start - 1, 0 ), text.Length ), StringComparison.Ordinal );
-                return at < 0 ? "" : Take( at + delimiter.Length );
-            }
-        }
-
         public override string ToString() { return text; }
         public static implicit operator string( CrestronString s ) { return s.text; }
         public static bool operator ==( CrestronString a, string b ) { return (string)a == b; }
