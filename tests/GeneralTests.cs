@@ -1,5 +1,4 @@
 using System.Diagnostics;
-using System.Threading;
 using Xunit;
 
 public class GeneralTests
@@ -10,11 +9,11 @@ public class GeneralTests
         using var rig = new Rig();
         rig.Do( "general REFRESH_ALL" );
         rig.Sent( "1SYdie\n" );
-        rig.Reply( "SYdie1" );
+        // A reply that arrives in two parts is parsed once its end has come, and holds up no input meanwhile.
+        rig.Raw( "SYdie1\r\nSYdi" );
         rig.Expect( "general REFRESH_IN_PROGRESS_FB 1" );
-        // A reply that arrives in two parts is parsed once its end has come.
-        rig.Raw( "SYdi" );
-        Thread.Sleep( 50 );
+        rig.Do( "general REBOOT_PB" );
+        rig.Sent( "1PCreb\n" );
         rig.Raw( "e0\r\n" );
         rig.Expect( "general REFRESH_IN_PROGRESS_FB 0" );
     }

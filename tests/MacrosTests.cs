@@ -23,6 +23,13 @@ public class MacrosTests
         rig.Reply( "MRusd90,1", "MRsta5,0" );
         rig.Expect( "macros MACRO_STATUS_FB[6] 0" );
         rig.None( "macros MACRO_USED_STATUS" );
+        // A reply cut in two holds up no input until its end comes.
+        rig.Raw( "MRsta5,1\r\nMRsta5," );
+        rig.Expect( "macros MACRO_STATUS_FB[6] 1" );
+        rig.Do( "macros MACRO_RUN_PB[6]" );
+        rig.Sent( "5,1MRrun\n" );
+        rig.Raw( "0\r\n" );
+        rig.Expect( "macros MACRO_STATUS_FB[6] 0" );
     }
 
     [Fact]

@@ -28,6 +28,13 @@ public class PresetsTests
         rig.Reply( "TRsfl2,1" );
         rig.Expect( "presets TRANSITION_SCREEN_FILTER[3] 1" );
         rig.None( "presets TRANSITION_SCREEN_TAKE" );
+        // A reply cut in two holds up no input until its end comes.
+        rig.Raw( "TRsus2,0\r\nTRsus2," );
+        rig.Expect( "presets TRANSITION_SCREEN_USED_STATUS[3] 0" );
+        rig.Do( "presets TRANSITION_TAKE_PB" );
+        rig.Sent( "1TRtke\n" );
+        rig.Raw( "1\r\n" );
+        rig.Expect( "presets TRANSITION_SCREEN_USED_STATUS[3] 1" );
     }
 
     [Fact]

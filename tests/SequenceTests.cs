@@ -27,6 +27,13 @@ public class SequenceTests
                     "sequence SEQUENCE_STACK_NAME[3] \"Main\"", "sequence SEQUENCE_STACK_NAME[4] \"Empty\"",
                     "sequence CURRENT_STACK_FB 3", "sequence CURRENT_CUE_FB 6", "sequence CURRENT_STACK_NAME \"Main\"",
                     "sequence STACK4_CUE_USED_STATUS[8] 1" );
+        // A reply cut in two holds up no input until its end comes.
+        rig.Raw( "SQsta2\r\nSQsta" );
+        rig.Expect( "sequence SEQUENCE_PLAY_FB 1" );
+        rig.Do( "sequence SEQUENCE_PLAY_PB" );
+        rig.Sent( "1SQpla\n" );
+        rig.Raw( "0\r\n" );
+        rig.Expect( "sequence SEQUENCE_STOP_FB 1" );
     }
 
     [Fact]

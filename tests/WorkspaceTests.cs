@@ -24,6 +24,15 @@ public class WorkspaceTests
                     "workspace CURRENT_SHOW_NAME_FB \"demo\"", "workspace SHOW_CURRENT_ITERATION_HIGH_FB 1", "workspace SHOW_CURRENT_ITERATION_LOW_FB 5",
                     "workspace CURRENT_ITERATION_FB \"65541\"", "workspace SHOW_ASKED_USER_NAME_FB \"ann\"", "workspace SHOW_ASKED_SHOW_NAME_FB \"gala\"",
                     "workspace SHOW_ASKED_ITERATION_HIGH_FB 0", "workspace SHOW_ASKED_ITERATION_LOW_FB 42", "workspace SHOW_ASKED_ITERATION_FB \"42\"" );
+        rig.Reply( "WKpit65541" );
+        rig.Expect( "workspace SHOW_ASKED_ITERATION_HIGH_FB 1", "workspace SHOW_ASKED_ITERATION_LOW_FB 5" );
+        // A reply cut in two holds up no input until its end comes.
+        rig.Raw( "WKrdy0\r\nWKrdy" );
+        rig.Expect( "workspace SHOW_READY_FB 0" );
+        rig.Do( "workspace SHOW_UNLOAD_PB" );
+        rig.Sent( "1WKunl\n" );
+        rig.Raw( "1\r\n" );
+        rig.Expect( "workspace SHOW_READY_FB 1" );
     }
 
     [Fact]
@@ -58,6 +67,9 @@ public class WorkspaceTests
         rig.Expect( "workspace MESSAGE_TXT \"Invalid iteration parameter\"" );
         rig.Sent( "\"bob\"WKpus\n\"demo\"WKpsh\n" );
         rig.Do( "workspace SHOW_ASKED_ITERATION 42", "workspace SHOW_LOAD_PB" );
+        rig.Sent( "\"bob\"WKpus\n\"demo\"WKpsh\n42WKpit\n1WKtlo\n" );
+        // A cleared name field keeps the name last given, and that name is the one sent.
+        rig.Do( "workspace SHOW_ASKED_USER_NAME", "workspace SHOW_LOAD_PB" );
         rig.Sent( "\"bob\"WKpus\n\"demo\"WKpsh\n42WKpit\n1WKtlo\n" );
     }
 

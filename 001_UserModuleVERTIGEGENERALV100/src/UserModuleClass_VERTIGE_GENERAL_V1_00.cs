@@ -150,9 +150,10 @@ namespace UserModule_VERTIGE_GENERAL_V1_00
         // TRAITE_RX on the shared buffer and the shared work fields.
         TRAITE_BUFFER_IN_PROGRESS = (ushort) ( 1 ) ; 
         __context__.SourceCodeLine = 86;
-        // Keeps draining while anything is left in the buffer. Data that arrives while a line is
-        // being parsed is handled in this same pass rather than by a second call.
-        while ( Functions.TestForTrue  ( ( Functions.BoolToInt (Functions.Length( FROM_VERTIGE ) > 0))  ) ) 
+        // Keeps draining while a whole line is in the buffer. Data that arrives while a line is
+        // being parsed is handled in this same pass rather than by a second call. A part line is
+        // left for the serial change that brings its end.
+        while ( Functions.TestForTrue  ( ( Functions.Find( "\r\n" , FROM_VERTIGE , 1 ))  ) ) 
             { 
             __context__.SourceCodeLine = 89;
             // Takes one line from the buffer, up to and including the "\r\n" delimiter. The line
@@ -509,7 +510,7 @@ namespace UserModule_VERTIGE_GENERAL_V1_00
             } 
         
         __context__.SourceCodeLine = 203;
-        // Cleared only after the buffer is empty. The next serial change can then start a new
+        // Cleared only once no whole line is left. The next serial change can then start a new
         // drain.
         TRAITE_BUFFER_IN_PROGRESS = (ushort) ( 0 ) ; 
         

@@ -85,8 +85,8 @@ namespace UserModule_VERTIGE_MACROS_V1_00
         /// <summary>
         /// Drains FROM_VERTIGE one CR/LF-terminated line at a time. Each line is handled as a
         /// status (MRsta), used flag (MRusd) or name (MRnme) reply. The tag is tested in that
-        /// order, and only the first match is processed. The loop only ends once the buffer is
-        /// empty.
+        /// order, and only the first match is processed. The loop only ends once no whole line is
+        /// left; a part line waits in the buffer for the serial change that brings its end.
         /// </summary>
         private void TRAITE_RX (  SplusExecutionContext __context__ ) 
             { 
@@ -94,12 +94,11 @@ namespace UserModule_VERTIGE_MACROS_V1_00
             __context__.SourceCodeLine = 79;
             TRAITE_BUFFER_IN_PROGRESS = (ushort) ( 1 ) ; 
             __context__.SourceCodeLine = 81;
-            while ( Functions.TestForTrue  ( ( Functions.BoolToInt (Functions.Length( FROM_VERTIGE ) > 0 ))  ) ) 
+            while ( Functions.TestForTrue  ( ( Functions.Find( "\r\n" , FROM_VERTIGE ))  ) ) 
                 { 
                 __context__.SourceCodeLine = 84;
                 // Remove takes everything up to and including the CR/LF, so STRING_TO_PARSE keeps
-                // the terminator. The name parsing below relies on that. A line with no CR/LF here
-                // takes nothing out of the buffer.
+                // the terminator. The name parsing below relies on that.
                 STRING_TO_PARSE  .UpdateValue ( Functions.Remove ( "\r\n" , FROM_VERTIGE )  ) ; 
                 __context__.SourceCodeLine = 86;
                 if ( Functions.TestForTrue  ( ( Functions.Find( "MRsta" , STRING_TO_PARSE ))  ) ) 

@@ -97,9 +97,10 @@ namespace UserModule_VERTIGE_PRESETS_TRANSITION_V1_00
             __context__.SourceCodeLine = 109;
             TRAITE_BUFFER_IN_PROGRESS = (ushort) ( 1 ) ; 
             __context__.SourceCodeLine = 111;
-            // The loop repeats until the buffer is empty, so text that arrives during parsing is
-            // handled in the same pass.
-            while ( Functions.TestForTrue  ( ( Functions.BoolToInt ( Functions.Length( FROM_VERTIGE ) > 0 ) ))  ) 
+            // The loop repeats while a whole reply is in the buffer, so text that arrives during
+            // parsing is handled in the same pass. A part reply waits for the serial change that
+            // brings its end.
+            while ( Functions.TestForTrue  ( ( Functions.Find( "\u000D\u000A" , FROM_VERTIGE ) ))  ) 
                 { 
                 __context__.SourceCodeLine = 114;
                 // Takes one reply, up to and including its CR LF, off the front of the buffer. The

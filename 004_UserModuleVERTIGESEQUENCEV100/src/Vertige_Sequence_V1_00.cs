@@ -112,8 +112,9 @@ namespace UserModule_VERTIGE_SEQUENCE_V1_00
             TRAITE_BUFFER_IN_PROGRESS = (ushort) ( 1 ) ; 
             __context__.SourceCodeLine = 116;
             // Drain every complete reply in the buffer in one pass, so replies that arrive
-            // together are all handled before the flag is cleared.
-            while ( Functions.TestForTrue  ( ( Functions.BoolToInt ( Functions.Length( FROM_VERTIGE ) > 0 ) )  ) ) 
+            // together are all handled before the flag is cleared. A part reply is left for the
+            // serial change that brings its end.
+            while ( Functions.TestForTrue  ( ( Functions.Find( "\r\n" , FROM_VERTIGE , 1 ) )  ) ) 
                 { 
                 __context__.SourceCodeLine = 119;
                 // Remove takes everything up to and including the first CR LF, so STRING_TO_PARSE
@@ -407,7 +408,7 @@ namespace UserModule_VERTIGE_SEQUENCE_V1_00
                 } 
             
             __context__.SourceCodeLine = 218;
-            // Cleared only after the buffer is empty, so a change event that comes in while
+            // Cleared only once no complete reply is left, so a change event that comes in while
             // parsing sees the flag set and leaves the data to this loop.
             TRAITE_BUFFER_IN_PROGRESS = (ushort) ( 0 ) ; 
             
@@ -794,7 +795,13 @@ namespace UserModule_VERTIGE_SEQUENCE_V1_00
                             // The stack input counts from 1 and the dispatch below tests from 0,
                             // so stack input 1 reads the first status array.
                             int SELECTED_STACK = (int)(STACK_INDEX  .UshortValue - 1);
-                            if ( Functions.TestForTrue( Functions.BoolToInt( SELECTED_STACK == 0 ) ) )
+                            // A cue outside 1 to 20 has no status entry, so VAL stays 0 and the
+                            // jump is refused as not available.
+                            if ( Functions.TestForTrue( Functions.BoolToInt( Functions.TestForTrue( Functions.BoolToInt( CUE_INDEX  .UshortValue < 1 ) ) || Functions.TestForTrue( Functions.BoolToInt( CUE_INDEX  .UshortValue > 20 ) ) ) ) )
+                                {
+                                VAL = (ushort) ( 0 );
+                                }
+                            else if ( Functions.TestForTrue( Functions.BoolToInt( SELECTED_STACK == 0 ) ) )
                                 {
                                 __context__.SourceCodeLine = 338;
                                 // The cue input indexes the 1-based status array directly, so cue
@@ -978,7 +985,7 @@ namespace UserModule_VERTIGE_SEQUENCE_V1_00
                 ; 
                 __context__.SourceCodeLine = 390;
                 // Parsing starts only when no parse is running; a running parse already loops
-                // until the buffer is empty, so these bytes are not lost.
+                // while a complete reply is left, so these bytes are not lost.
                 if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( TRAITE_BUFFER_IN_PROGRESS == 0 ) )  ) ) 
                     {
                     __context__.SourceCodeLine = 391;

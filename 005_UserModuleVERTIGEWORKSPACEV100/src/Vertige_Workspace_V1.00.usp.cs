@@ -231,7 +231,7 @@ private void CANCEL_WAIT_SHOW_IS_LOADED (  SplusExecutionContext __context__ )
 /// Drains FROM_VERTIGE one CR LF terminated reply at a time. The flag set here is checked by
 /// FROM_VERTIGE_OnChange_8, so a new change event that fires during the loop does not start a
 /// second parse of the same buffer. Data that arrives meanwhile is still consumed, because the loop
-/// re-tests the buffer length on each pass.
+/// looks for a CR LF again on each pass. A reply without its CR LF yet waits for the next change.
 /// </summary>
 private void TRAITE_RX (  SplusExecutionContext __context__ ) 
     { 
@@ -240,7 +240,7 @@ private void TRAITE_RX (  SplusExecutionContext __context__ )
     __context__.SourceCodeLine = 121;
     // Keep the flag reset after the loop. If it stayed at 1, every later FROM_VERTIGE change would
     // be ignored.
-    while ( Functions.TestForTrue  ( ( Functions.BoolToInt ( Functions.Length( FROM_VERTIGE ) > 0 ) )  ) ) 
+    while ( Functions.TestForTrue  ( ( Functions.Find( "\x0D\x0A" , FROM_VERTIGE ) )  ) ) 
         { 
         __context__.SourceCodeLine = 124;
         // Remove takes everything up to and including the first CR LF. STRING_TO_PARSE therefore
@@ -417,8 +417,8 @@ private void TRAITE_RX (  SplusExecutionContext __context__ )
                                 __context__.SourceCodeLine = 191;
                                 // The requested-user and requested-show replies use the same
                                 // quoted format and "- 3" trim as the current names. They refresh
-                                // MEM_ASKED_*, which is what the load button checks, so a name the
-                                // server echoes back is enough to permit a load.
+                                // MEM_ASKED_*, which is what the load button checks and sends, so a
+                                // name the server echoes back is enough to permit a load.
                                 TRASH  .UpdateValue ( Functions.Remove ( "WKpus\"" , STRING_TO_PARSE )  ) ; 
                                 __context__.SourceCodeLine = 192;
                                 unchecked { DATA1 = (ushort) ( Functions.Length( STRING_TO_PARSE ) - 3 ) ; }
@@ -498,8 +498,8 @@ private void TRAITE_RX (  SplusExecutionContext __context__ )
     
 /// <summary>
 /// Sends user, show and iteration, then the load command. The guard checks the stored MEM_ASKED_*
-/// names, but the text actually sent is the current SHOW_ASKED_* input value. The two can differ
-/// when a stored name came from server feedback.
+/// names, and those same names are sent: the last non-empty input, or the name the server last
+/// echoed back.
 /// </summary>
 object SHOW_LOAD_PB_OnPush_1 ( Object __EventInfo__ )
     
@@ -520,9 +520,9 @@ object SHOW_LOAD_PB_OnPush_1 ( Object __EventInfo__ )
                 __context__.SourceCodeLine = 251;
                 // Outgoing values are framed as the quoted value followed by the tag and a line
                 // feed. For example, user bob is sent as '"bob"WKpus' + LF.
-                TO_VERTIGE  .UpdateValue ( "\x22" + SHOW_ASKED_USER_NAME + "\x22" + "WKpus" + Functions.Chr (10)  ) ; 
+                TO_VERTIGE  .UpdateValue ( "\x22" + MEM_ASKED_USER_NAME_FB + "\x22" + "WKpus" + Functions.Chr (10)  ) ; 
                 __context__.SourceCodeLine = 252;
-                TO_VERTIGE  .UpdateValue ( "\x22" + SHOW_ASKED_SHOW_NAME + "\x22" + "WKpsh" + Functions.Chr (10)  ) ; 
+                TO_VERTIGE  .UpdateValue ( "\x22" + MEM_ASKED_SHOW_NAME_FB + "\x22" + "WKpsh" + Functions.Chr (10)  ) ; 
                 __context__.SourceCodeLine = 253;
                 // A zero ITERATION means no valid iteration has been accepted yet. Because of the
                 // "< 4294967295" test, the all-ones value is refused as well.
