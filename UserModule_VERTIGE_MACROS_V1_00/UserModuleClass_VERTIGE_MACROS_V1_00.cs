@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Crestron.Logos.SplusLibrary;
 using Crestron.Logos.SplusObjects;
 using Crestron.SimplSharp;                          				// For Basic SIMPL# Classes
-using UserModule_VERTIGE_MACROS_V1_00;
 
 namespace UserModule_VERTIGE_MACROS_V1_00
 {

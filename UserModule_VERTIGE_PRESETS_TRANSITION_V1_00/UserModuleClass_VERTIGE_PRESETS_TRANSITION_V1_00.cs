@@ -3,7 +3,6 @@ using Crestron.Logos.SplusLibrary;
 using Crestron.Logos.SplusObjects;
 using Crestron.SimplSharp;
 
-using Crestron.SimplSharp;
 namespace UserModule_VERTIGE_PRESETS_TRANSITION_V1_00
 {
     public class UserModuleClass_VERTIGE_PRESETS_TRANSITION_V1_00 : SplusObject
