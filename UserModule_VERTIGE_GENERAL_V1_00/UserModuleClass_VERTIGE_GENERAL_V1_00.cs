@@ -343,14 +343,14 @@ namespace UserModule_VERTIGE_GENERAL_V1_00
                         
                         __context__.SourceCodeLine = 134;
                         // The top bit of the 32-bit word marks a beta build. Any value above
-                        // 2147483648 (2^31) is reported as "Beta", and everything else, including
-                        // exactly 2147483648, as "Release".
-                        if ( Functions.TestForTrue  ( ( Functions.BoolToInt (UPDATER_VER_WORD > 2147483648))  ) ) 
+                        // VER_WORD_LIMITE_BETA (2^31) is reported as "Beta", and everything else,
+                        // including exactly 2^31, as "Release".
+                        if ( Functions.TestForTrue  ( ( Functions.BoolToInt (UPDATER_VER_WORD > VER_WORD_LIMITE_BETA))  ) ) 
                             { 
                             __context__.SourceCodeLine = 136;
                             // Clears the beta bit so the high and low words hold only the version.
                             // For example, 2164391939 − 2147483648 = 16908291 = 0x01020003.
-                            UPDATER_VER_WORD = (uint) ( (uint)( UPDATER_VER_WORD ) - (uint)( 2147483648 ) ) ; 
+                            UPDATER_VER_WORD = (uint) ( (uint)( UPDATER_VER_WORD ) - (uint)( VER_WORD_LIMITE_BETA ) ) ; 
                             __context__.SourceCodeLine = 137;
                             UPDATER_VER_HIGH = (ushort) ( Functions.HighWord( UPDATER_VER_WORD ) ) ; 
                             __context__.SourceCodeLine = 138;
@@ -410,10 +410,10 @@ namespace UserModule_VERTIGE_GENERAL_V1_00
                             __context__.SourceCodeLine = 161;
                             // The top bit marks a beta firmware. Values above 2^31 are reported as
                             // "Beta" after that bit is subtracted.
-                            if ( Functions.TestForTrue  ( ( Functions.BoolToInt (FIRMWARE_VER_WORD > 2147483648))  ) ) 
+                            if ( Functions.TestForTrue  ( ( Functions.BoolToInt (FIRMWARE_VER_WORD > VER_WORD_LIMITE_BETA))  ) ) 
                                 { 
                                 __context__.SourceCodeLine = 163;
-                                FIRMWARE_VER_WORD = (uint) ( (uint)( FIRMWARE_VER_WORD ) - (uint)( 2147483648 ) ) ; 
+                                FIRMWARE_VER_WORD = (uint) ( (uint)( FIRMWARE_VER_WORD ) - (uint)( VER_WORD_LIMITE_BETA ) ) ; 
                                 __context__.SourceCodeLine = 164;
                                 FIRMWARE_VER_HIGH = (ushort) ( Functions.HighWord( FIRMWARE_VER_WORD ) ) ; 
                                 __context__.SourceCodeLine = 165;
@@ -470,10 +470,10 @@ namespace UserModule_VERTIGE_GENERAL_V1_00
                                 __context__.SourceCodeLine = 188;
                                 // The top bit marks a beta command set. Values above 2^31 are
                                 // reported as "Beta" after that bit is subtracted.
-                                if ( Functions.TestForTrue  ( ( Functions.BoolToInt (CMD_SET_VER_WORD > 2147483648))  ) ) 
+                                if ( Functions.TestForTrue  ( ( Functions.BoolToInt (CMD_SET_VER_WORD > VER_WORD_LIMITE_BETA))  ) ) 
                                     { 
                                     __context__.SourceCodeLine = 190;
-                                    CMD_SET_VER_WORD = (uint) ( (uint)( CMD_SET_VER_WORD ) - (uint)( 2147483648 ) ) ; 
+                                    CMD_SET_VER_WORD = (uint) ( (uint)( CMD_SET_VER_WORD ) - (uint)( VER_WORD_LIMITE_BETA ) ) ; 
                                     __context__.SourceCodeLine = 191;
                                     CMD_SET_VER_HIGH = (ushort) ( Functions.HighWord( CMD_SET_VER_WORD ) ) ; 
                                     __context__.SourceCodeLine = 192;
