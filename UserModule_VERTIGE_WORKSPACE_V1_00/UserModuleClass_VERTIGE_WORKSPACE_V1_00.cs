@@ -318,7 +318,7 @@ private void TRAITE_RX (  SplusExecutionContext __context__ )
                     // string.
                     TRASH  .UpdateValue ( Functions.Remove ( "WKcus\"" , STRING_TO_PARSE )  ) ; 
                     __context__.SourceCodeLine = 154;
-                    unchecked { DATA1 = (ushort) ( Functions.Length( STRING_TO_PARSE ) - 3 ) ; }
+                    DATA1 = (ushort) ( Functions.Length( STRING_TO_PARSE ) - 3 ) ; 
                     __context__.SourceCodeLine = 155;
                     MEM_CURRENT_USER_NAME_FB  .UpdateValue ( Functions.Remove ( (int)( DATA1 ), STRING_TO_PARSE )  ) ; 
                     __context__.SourceCodeLine = 156;
@@ -350,7 +350,7 @@ private void TRAITE_RX (  SplusExecutionContext __context__ )
                         // the 3 s wait.
                         TRASH  .UpdateValue ( Functions.Remove ( "WKcsh\"" , STRING_TO_PARSE )  ) ; 
                         __context__.SourceCodeLine = 165;
-                        unchecked { DATA1 = (ushort) ( Functions.Length( STRING_TO_PARSE ) - 3 ) ; }
+                        DATA1 = (ushort) ( Functions.Length( STRING_TO_PARSE ) - 3 ) ; 
                         __context__.SourceCodeLine = 166;
                         MEM_CURRENT_SHOW_NAME_FB  .UpdateValue ( Functions.Remove ( (int)( DATA1 ), STRING_TO_PARSE )  ) ; 
                         __context__.SourceCodeLine = 167;
@@ -402,7 +402,7 @@ private void TRAITE_RX (  SplusExecutionContext __context__ )
                                 __context__.SourceCodeLine = 185;
                                 // Length - 2 strips the trailing CR LF. For example, "42" + CR LF
                                 // (length 4) becomes "42".
-                                unchecked { MEM_CURRENT_ITERATION_FB  .UpdateValue ( Functions.Remove ( (int)( Functions.Length( STRING_TO_PARSE ) - 2 ), STRING_TO_PARSE )  ) ; }
+                                MEM_CURRENT_ITERATION_FB  .UpdateValue ( Functions.Remove ( (int)( Functions.Length( STRING_TO_PARSE ) - 2 ), STRING_TO_PARSE )  ) ; 
                                 __context__.SourceCodeLine = 186;
                                 CURRENT_ITERATION_FB  .UpdateValue ( MEM_CURRENT_ITERATION_FB  ) ; 
                                 } 
@@ -421,7 +421,7 @@ private void TRAITE_RX (  SplusExecutionContext __context__ )
                                 // name the server echoes back is enough to permit a load.
                                 TRASH  .UpdateValue ( Functions.Remove ( "WKpus\"" , STRING_TO_PARSE )  ) ; 
                                 __context__.SourceCodeLine = 192;
-                                unchecked { DATA1 = (ushort) ( Functions.Length( STRING_TO_PARSE ) - 3 ) ; }
+                                DATA1 = (ushort) ( Functions.Length( STRING_TO_PARSE ) - 3 ) ; 
                                 __context__.SourceCodeLine = 193;
                                 MEM_ASKED_USER_NAME_FB  .UpdateValue ( Functions.Remove ( (int)( DATA1 ), STRING_TO_PARSE )  ) ; 
                                 __context__.SourceCodeLine = 194;
@@ -436,7 +436,7 @@ private void TRAITE_RX (  SplusExecutionContext __context__ )
                                     __context__.SourceCodeLine = 198;
                                     TRASH  .UpdateValue ( Functions.Remove ( "WKpsh\"" , STRING_TO_PARSE )  ) ; 
                                     __context__.SourceCodeLine = 199;
-                                    unchecked { DATA1 = (ushort) ( Functions.Length( STRING_TO_PARSE ) - 3 ) ; }
+                                    DATA1 = (ushort) ( Functions.Length( STRING_TO_PARSE ) - 3 ) ; 
                                     __context__.SourceCodeLine = 200;
                                     MEM_ASKED_SHOW_NAME_FB  .UpdateValue ( Functions.Remove ( (int)( DATA1 ), STRING_TO_PARSE )  ) ; 
                                     __context__.SourceCodeLine = 201;
@@ -457,7 +457,7 @@ private void TRAITE_RX (  SplusExecutionContext __context__ )
                                         __context__.SourceCodeLine = 207;
                                         SHOW_ASKED_ITERATION_LOW_FB  .Value = (ushort) ( Functions.LowWord( (uint) ( Functions.Atol( STRING_TO_PARSE ) ) ) ) ; 
                                         __context__.SourceCodeLine = 208;
-                                        unchecked { SHOW_ASKED_ITERATION_FB  .UpdateValue ( Functions.Remove ( (int)( Functions.Length( STRING_TO_PARSE ) - 2 ), STRING_TO_PARSE )  ) ; }
+                                        SHOW_ASKED_ITERATION_FB  .UpdateValue ( Functions.Remove ( (int)( Functions.Length( STRING_TO_PARSE ) - 2 ), STRING_TO_PARSE )  ) ; 
                                         } 
                                     
                                     else 
