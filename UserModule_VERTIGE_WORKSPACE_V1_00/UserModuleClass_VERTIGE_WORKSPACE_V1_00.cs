@@ -160,9 +160,9 @@ namespace UserModule_VERTIGE_WORKSPACE_V1_00
     
         try
         {
-            Wait __window__ = (Wait)stateInfo;
-            SplusExecutionContext __context__ = SplusThreadStartCode(__window__);
-            __window__.RemoveFromList();
+            Wait __wait__ = (Wait)stateInfo;
+            SplusExecutionContext __context__ = SplusThreadStartCode(__wait__);
+            __wait__.RemoveFromList();
             __context__.SourceCodeLine = 97;
             if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( MEM_CURRENT_ITERATION_FB == "" ) )  ) ) 
                 {
@@ -197,9 +197,9 @@ public void TIMOUT_FOR_LOAD_SHOW_CallbackFn( object stateInfo )
 
     try
     {
-        Wait __window__ = (Wait)stateInfo;
-        SplusExecutionContext __context__ = SplusThreadStartCode(__window__);
-        __window__.RemoveFromList();
+        Wait __wait__ = (Wait)stateInfo;
+        SplusExecutionContext __context__ = SplusThreadStartCode(__wait__);
+        __wait__.RemoveFromList();
         __context__.SourceCodeLine = 106;
         if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( MEM_CURRENT_ITERATION_FB == "" ) )  ) ) 
             {
