@@ -194,9 +194,10 @@ namespace UserModule_VERTIGE_PRESETS_TRANSITION_V1_00
                             TRASH  .UpdateValue ( Functions.Remove ( "\"" , STRING_TO_PARSE )  ) ; 
                             
                             __context__.SourceCodeLine = 142;
-                            // Subtracting 3 removes the closing quote and the CR LF still left
-                            // from line 102. For example, the text Name" followed by CR LF has
-                            // length 7, so 4 characters, "Name", are kept.
+                            // Subtracting 3 removes the closing quote and the CR LF that the
+                            // line kept when it was taken off the buffer. For example, the
+                            // text Name" followed by CR LF has length 7, so 4 characters,
+                            // "Name", are kept.
                             DATA2 = (ushort) ( (Functions.Length( STRING_TO_PARSE ) - 3) ) ; 
                             __context__.SourceCodeLine = 143;
                             // The name is also stored in MEM_PRESET_NAME so that later lookups can
