@@ -4,7 +4,7 @@ using Xunit;
 public class GeneralTests
 {
     [Fact]
-    public void G1_refresh()
+    public void Refresh()
     {
         using var rig = new Rig();
         rig.Do( "general REFRESH_ALL" );
@@ -19,7 +19,7 @@ public class GeneralTests
     }
 
     [Fact]
-    public void G2_info_request()
+    public void InfoRequest()
     {
         using var rig = new Rig();
         var clock = Stopwatch.StartNew();
@@ -30,7 +30,7 @@ public class GeneralTests
     }
 
     [Fact]
-    public void G3_reboot()
+    public void Reboot()
     {
         using var rig = new Rig();
         rig.Do( "general REBOOT_PB" );
@@ -38,7 +38,7 @@ public class GeneralTests
     }
 
     [Fact]
-    public void G4_device_type()
+    public void DeviceType()
     {
         using var rig = new Rig();
         rig.Reply( "DEV513" );
@@ -51,7 +51,7 @@ public class GeneralTests
     }
 
     [Fact]
-    public void G5_versions()
+    public void Versions()
     {
         using var rig = new Rig();
         rig.Reply( "VEupd2164391939", "VEfir16908291", "VEcmd33751050" );

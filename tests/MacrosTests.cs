@@ -4,7 +4,7 @@ using Xunit;
 public class MacrosTests
 {
     [Fact]
-    public void M1_refresh()
+    public void Refresh()
     {
         using var rig = new Rig();
         rig.Do( "macros REFRESH_ALL" );
@@ -13,7 +13,7 @@ public class MacrosTests
     }
 
     [Fact]
-    public void M2_feedback()
+    public void Feedback()
     {
         using var rig = new Rig();
         rig.Do( "macros MACRO_INDEX 6" );
@@ -33,7 +33,7 @@ public class MacrosTests
     }
 
     [Fact]
-    public void M3_run_by_button()
+    public void RunByButton()
     {
         using var rig = new Rig();
         rig.Do( "macros MACRO_RUN_PB[6]" );
@@ -49,7 +49,7 @@ public class MacrosTests
     }
 
     [Fact]
-    public void M4_select()
+    public void Select()
     {
         using var rig = new Rig();
         rig.Reply( "MRusd5,1", "MRnme5,\"Intro\"" );
@@ -63,7 +63,7 @@ public class MacrosTests
     }
 
     [Fact]
-    public void M5_run_by_index()
+    public void RunByIndex()
     {
         using var rig = new Rig();
         rig.Reply( "MRusd5,1" );

@@ -4,7 +4,7 @@ using Xunit;
 public class PresetsTests
 {
     [Fact]
-    public void P1_refresh()
+    public void Refresh()
     {
         using var rig = new Rig();
         rig.Do( "presets REFRESH_ALL" );
@@ -16,7 +16,7 @@ public class PresetsTests
     }
 
     [Fact]
-    public void P2_feedback()
+    public void Feedback()
     {
         using var rig = new Rig();
         rig.Reply( "PRusd4,1", "PRdsc4,\"Stage\"", "PRloa1,4,1", "PRloa0,2,1", "TRsus2,1", "TRsnm2,\"Wide\"", "TRsst2,1" );
@@ -38,7 +38,7 @@ public class PresetsTests
     }
 
     [Fact]
-    public void P3_destination()
+    public void Destination()
     {
         using var rig = new Rig();
         rig.Do( "presets PRESET_DESTINATION_PREVIEW_PB" );
@@ -48,7 +48,7 @@ public class PresetsTests
     }
 
     [Fact]
-    public void P4_preset_index()
+    public void PresetIndex()
     {
         using var rig = new Rig();
         rig.Reply( "PRusd4,1" );
@@ -61,7 +61,7 @@ public class PresetsTests
     }
 
     [Fact]
-    public void P5_load_indexed()
+    public void LoadIndexed()
     {
         using var rig = new Rig();
         rig.Reply( "PRusd4,1" );
@@ -77,7 +77,7 @@ public class PresetsTests
     }
 
     [Fact]
-    public void P6_load_to_main()
+    public void LoadToMain()
     {
         using var rig = new Rig();
         rig.Reply( "PRusd4,1" );
@@ -91,7 +91,7 @@ public class PresetsTests
     }
 
     [Fact]
-    public void P7_load_to_preview()
+    public void LoadToPreview()
     {
         using var rig = new Rig();
         rig.Reply( "PRusd4,1" );
@@ -101,7 +101,7 @@ public class PresetsTests
     }
 
     [Fact]
-    public void P8_screen_take()
+    public void ScreenTake()
     {
         using var rig = new Rig();
         rig.Do( "presets TRANSITION_SCREEN_TAKE[3]" );
@@ -113,7 +113,7 @@ public class PresetsTests
     }
 
     [Fact]
-    public void P9_screen_by_index()
+    public void ScreenByIndex()
     {
         using var rig = new Rig();
         rig.Reply( "TRsus2,1", "TRsnm2,\"Wide\"" );
@@ -127,7 +127,7 @@ public class PresetsTests
     }
 
     [Fact]
-    public void P10_take()
+    public void Take()
     {
         using var rig = new Rig();
         rig.Do( "presets TRANSITION_TAKE_PB" );

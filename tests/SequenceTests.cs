@@ -4,7 +4,7 @@ using Xunit;
 public class SequenceTests
 {
     [Fact]
-    public void S1_refresh()
+    public void Refresh()
     {
         using var rig = new Rig();
         rig.Do( "sequence REFRESH_ALL" );
@@ -15,7 +15,7 @@ public class SequenceTests
     }
 
     [Fact]
-    public void S2_feedback()
+    public void Feedback()
     {
         using var rig = new Rig();
         rig.Reply( "SQsta2" );
@@ -37,7 +37,7 @@ public class SequenceTests
     }
 
     [Fact]
-    public void S3_play_stop()
+    public void PlayStop()
     {
         using var rig = new Rig();
         rig.Do( "sequence SEQUENCE_PLAY_PB" );
@@ -51,7 +51,7 @@ public class SequenceTests
     }
 
     [Fact]
-    public void S4_next_previous()
+    public void NextPrevious()
     {
         using var rig = new Rig();
         rig.Do( "sequence SEQUENCE_NEXT_CUE_PB" );
@@ -63,7 +63,7 @@ public class SequenceTests
     }
 
     [Fact]
-    public void S5_trigger()
+    public void Trigger()
     {
         using var rig = new Rig();
         rig.Do( "sequence SEQUENCE_TRIGGER_PULL_PB" );
@@ -75,7 +75,7 @@ public class SequenceTests
     }
 
     [Fact]
-    public void S6_loop()
+    public void Loop()
     {
         using var rig = new Rig();
         rig.Do( "sequence SEQUENCE_LOOP_ON_PB" );
@@ -91,7 +91,7 @@ public class SequenceTests
     }
 
     [Fact]
-    public void S7_goto()
+    public void Goto()
     {
         using var rig = new Rig();
         rig.Reply( "SQsta0", "SQcsu2,5,1" );
@@ -111,7 +111,7 @@ public class SequenceTests
     }
 
     [Fact]
-    public void S8_select()
+    public void Select()
     {
         using var rig = new Rig();
         rig.Reply( "SQcsn2,\"Main\"" );

@@ -5,7 +5,7 @@ using Xunit;
 public class WorkspaceTests
 {
     [Fact]
-    public void W1_refresh()
+    public void Refresh()
     {
         using var rig = new Rig();
         rig.Do( "workspace REFRESH_ALL" );
@@ -14,7 +14,7 @@ public class WorkspaceTests
     }
 
     [Fact]
-    public void W2_feedback()
+    public void Feedback()
     {
         using var rig = new Rig();
         rig.Reply( "WKrdy1", "WKpis1" );
@@ -36,7 +36,7 @@ public class WorkspaceTests
     }
 
     [Fact]
-    public void W3_asked_values()
+    public void AskedValues()
     {
         using var rig = new Rig();
         rig.Do( "workspace SHOW_ASKED_USER_NAME bob" );
@@ -58,7 +58,7 @@ public class WorkspaceTests
     }
 
     [Fact]
-    public void W4_load()
+    public void Load()
     {
         using var rig = new Rig();
         rig.Do( "workspace SHOW_LOAD_PB" );
@@ -74,7 +74,7 @@ public class WorkspaceTests
     }
 
     [Fact]
-    public void W5_unload()
+    public void Unload()
     {
         using var rig = new Rig();
         rig.Do( "workspace SHOW_UNLOAD_PB" );
@@ -82,7 +82,7 @@ public class WorkspaceTests
     }
 
     [Fact]
-    public void W6_load_timeouts()
+    public void LoadTimeouts()
     {
         using var rig = new Rig();
         var clock = Stopwatch.StartNew();
